@@ -94,11 +94,13 @@ namespace XamarinTest1 {
                 // thread, so the screen stays frozen until they finish.
                 diskButton.Text = "DISK Result : " + stopWatch.ElapsedMilliseconds.ToString();
             } catch (FileNotFoundException e1) {
-                e1.PrintStackTrace();
+                OpenDialogAction("에러", e1.Message);
             } catch (IOException e1) {
-                e1.PrintStackTrace();
+                OpenDialogAction("에러", e1.Message);
             } catch (Exception error) {
                 OpenDialogAction("에러", error.Message);
+            } finally {
+                fout?.Close();
             }
         }
 

@@ -59,9 +59,9 @@ namespace XamarinTest1.Tests {
         }
 
         [Fact]
-        public void DiskButtonKeepsItsTextWhenTheFileCannotBeOpened() {
+        public void DiskButtonShowsTheErrorDialogWhenTheFileCannotBeOpened() {
             Directory.CreateDirectory(Path.Combine(data, "app_myFile", "xamarinUser.txt"));
-            Assert.DoesNotContain("[Dialog]", Tap(Resource.Id.diskButton));
+            Assert.Contains("[Dialog] 에러: ", Tap(Resource.Id.diskButton));
             Assert.Equal("DISK", TextOf(Resource.Id.diskButton));
         }
 

@@ -1,5 +1,5 @@
 // Stand-in for the Java.IO and Java.Lang types of Mono.Android that XamarinTest1 calls. Files are
-// real files; a stack trace goes to standard error.
+// real files.
 using System;
 using System.IO;
 
@@ -8,10 +8,6 @@ namespace Java.Lang {
 
     public class Throwable : System.Exception {
         public Throwable(string message) : base(message) { }
-
-        public void PrintStackTrace() {
-            Console.Error.WriteLine(this);
-        }
     }
 
     public class Exception : Throwable {
@@ -30,14 +26,14 @@ namespace Java.IO {
         public string AbsolutePath { get; }
     }
 
-    // Opens the file at its end where append is true. As in Java, a file that can't be opened throws
-    // FileNotFoundException, a failed write (the one at Close too) IOException.
+    // Opens the file at its end where append is true. As in Java, writes go straight to the file; a
+    // file that can't be opened throws FileNotFoundException, a failed write IOException.
     public class FileOutputStream {
         private readonly FileStream stream;
 
         public FileOutputStream(File file, bool append) {
             try {
-                stream = new FileStream(file.AbsolutePath, append ? FileMode.Append : FileMode.Create, FileAccess.Write);
+                stream = new FileStream(file.AbsolutePath, append ? FileMode.Append : FileMode.Create, FileAccess.Write, FileShare.Read, 0);
             } catch (System.Exception error) when (error is System.IO.IOException || error is UnauthorizedAccessException) {
                 throw new FileNotFoundException(file.AbsolutePath + ": " + error.Message);
             }
@@ -52,11 +48,7 @@ namespace Java.IO {
         }
 
         public void Close() {
-            try {
-                stream.Dispose();
-            } catch (System.IO.IOException error) {
-                throw new IOException(error.Message);
-            }
+            stream.Dispose();
         }
     }
 
