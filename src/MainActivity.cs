@@ -154,7 +154,7 @@ namespace XamarinTest1 {
         #region Method
         public void SendNotification() {
             try {
-                Intent intent = new Intent("android.intent.action.VIEW", Android.Net.Uri.Parse("http://blog.example"));
+                Intent intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://blog.example"));
                 // Request code 0 and flags 0 mean every call asks for the same PendingIntent for
                 // this Intent.
                 var pendingIntent = PendingIntent.GetActivity(this, 0, intent, 0);

@@ -136,6 +136,8 @@ namespace Android.Content {
     }
 
     public class Intent {
+        public const string ActionView = "android.intent.action.VIEW";
+
         internal readonly string Action;
         internal readonly Android.Net.Uri Data;
 
