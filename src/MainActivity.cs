@@ -181,7 +181,7 @@ namespace XamarinTest1 {
         }
         public void SendSMS() {
             try {
-                EditText txtPhone = (EditText)(FindViewById(Resource.Id.txtPhoneNumber));
+                EditText txtPhone = FindViewById<EditText>(Resource.Id.txtPhoneNumber);
                 // The number is passed exactly as typed, with no check. An empty or invalid entry
                 // should throw and end up in the error dialog below.
                 SmsManager.Default.SendTextMessage(txtPhone.Text, null, "문자 X Test message", null, null);
